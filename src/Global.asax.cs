@@ -1,4 +1,3 @@
-using Microsoft.Web.Mvc;
 using myOptionWeb.Helpers;
 using System.Web;
 using System.Web.Mvc;

@@ -65,7 +65,7 @@ namespace MyOptionWeb.Controllers
             .AndThen(isValid)
             .AndThen(ClientBusiness.Save)
 
-            .AndThenIfElse(ClientBusiness.CheckOnObdenix, ClientBusiness.CheckOnNotObdenix)
+            .AndThenIfElse(ClientBusiness.CheckOnDustin, ClientBusiness.CheckOnNotDustin)
             .AndThenCheck(ClientBusiness.ANameLengthCheck, ClientBusiness.GetLastOneInLocality)
             .AndThenCaseCheck(ClientBusiness.SomeCaseListOnProfession())
             .Exec();

@@ -1,0 +1,1 @@
+<%@ Application Inherits="myOptionWeb.MvcApplication" Language="C#" %>
