@@ -226,14 +226,14 @@ namespace myOptionWeb
             return new List<Tuple<Func<Option<T>, bool>, Func<Option<T>, Option<T>>>>();
         }
 
-        public static void AddToCaseList(Tuple<Func<Option<T>, bool>, Func<Option<T>, Option<T>>> CaseTuple, List<Tuple<Func<Option<T>, bool>, Func<Option<T>, Option<T>>>> caseList)
+        public static void AddToCaseList(Tuple<Func<Option<T>, bool>, Func<Option<T>, Option<T>>> CaseTuple, ref List<Tuple<Func<Option<T>, bool>, Func<Option<T>, Option<T>>>> caseList)
         {
             if (caseList == null)
                 caseList = createCaseList();
             caseList.Add(CaseTuple);
         }
 
-        public static void AddToCaseList(Func<Option<T>, bool> Check, Func<Option<T>, Option<T>> onContinue, List<Tuple<Func<Option<T>, bool>, Func<Option<T>, Option<T>>>> caseList)
+        public static void AddToCaseList(Func<Option<T>, bool> Check, Func<Option<T>, Option<T>> onContinue, ref List<Tuple<Func<Option<T>, bool>, Func<Option<T>, Option<T>>>> caseList)
         {
             if (caseList == null)
                 caseList = createCaseList();

@@ -29,9 +29,9 @@ namespace myOptionWeb.Tests
         public void AndThenCaseCheckTakesTheFirstPassingPairElseNone()
         {
             var cases = Option<int>.createCaseList();
-            Option<int>.AddToCaseList(o => false, o => Option.Some(2), cases);
-            Option<int>.AddToCaseList(o => true, o => Option.Some(3), cases);
-            Option<int>.AddToCaseList(o => true, o => Option.Some(4), cases);
+            Option<int>.AddToCaseList(o => false, o => Option.Some(2), ref cases);
+            Option<int>.AddToCaseList(o => true, o => Option.Some(3), ref cases);
+            Option<int>.AddToCaseList(o => true, o => Option.Some(4), ref cases);
 
             Assert.Equal(3, Option.ReadValue(Option.Some(1).AndThenCaseCheck(cases).Exec()));
             Assert.True(Option.Some(1).AndThenCaseCheck(Option<int>.createCaseList()).Exec().MatchNone());

@@ -59,17 +59,19 @@ namespace myOptionWeb.Tests
                 return (answer.StatusCode, await answer.Content.ReadAsStringAsync());
         }
 
-        [Fact]
-        public async Task ClientListShowsEveryClientAndItsScriptsAnswer()
+        [Theory]
+        [InlineData("")]
+        [InlineData("Client/ClientList")]
+        public async Task ClientListShowsEveryClientAndItsScriptsAnswer(string path)
         {
-            var page = await client.GetStringAsync(HostFixture.Site);
+            var page = await client.GetStringAsync(HostFixture.Site + path);
 
             foreach (var name in new[] { "Klark", "Verlinde", "Faulty", "Pericolta", "Vanity", "Vane", "Frog", "Wisdom", "Well", "Me", "Sole" })
                 Assert.Contains("<td>" + name + "</td>", page);
             var scripts = Regex.Matches(page, "<script src=\"([^\"]+)\"");
             Assert.Equal(7, scripts.Count);
             foreach (Match script in scripts)
-                using (var answer = await client.GetAsync(HostFixture.Site + script.Groups[1].Value))
+                using (var answer = await client.GetAsync(new Uri(new Uri(HostFixture.Site + path), script.Groups[1].Value)))
                     Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
         }
 

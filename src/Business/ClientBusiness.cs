@@ -257,7 +257,7 @@ namespace myOptionWeb.Business
                 caseList = CreateCaseList();
             }
 
-            Option<Tuple<string, ClientModel>>.AddToCaseList(Check, onContinue, caseList);
+            Option<Tuple<string, ClientModel>>.AddToCaseList(Check, onContinue, ref caseList);
             return caseList;
         }
 

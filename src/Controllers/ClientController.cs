@@ -48,6 +48,8 @@ namespace MyOptionWeb.Controllers
             // "7", and "7/" or values above 32767 throw.
             int id = Convert.ToInt16(HttpContext.Request.Url.Segments[3]);
             var clients = ClientBusiness.GetClientData().Where(p => p.Id == id);
+            if (!clients.Any())
+                return HttpNotFound();
             //for not having an enumerable
             ClientModel client = clients.ElementAt(0);
 

@@ -1,4 +1,4 @@
-// The client's edit form: Save posts the client as JSON to Client/UpdateClient and puts the
+// The client's edit form: Save posts the client as JSON to /Client/UpdateClient and puts the
 // answer, a client or an error, in the detail pane.
 $(function () {
     $("#clientDetail").on("click", "#clientSave", function () {
@@ -11,7 +11,7 @@ $(function () {
             }
         };
         $.ajax({
-            type: "POST", url: "Client/UpdateClient", contentType: "application/json", data: $.toJSON(client),
+            type: "POST", url: "/Client/UpdateClient", contentType: "application/json", data: $.toJSON(client),
             success: function (html) { $("#clientDetail").html(html); },
             error: function (xhr) {
                 var message = $("<div/>").append($.parseHTML(xhr.responseText)).find(".exceptionMessage").text();

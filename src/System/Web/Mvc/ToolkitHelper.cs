@@ -9,11 +9,10 @@ namespace System.Web.Mvc
     {
         #region Constants
         /// <summary>
-        /// Relative path, so the scripts resolve against the current page URL rather than the site
-        /// root.
+        /// Path from the site root, so the scripts resolve the same under every route.
         /// </summary>
-        private const string _scriptPath = "Scripts/";
-        private const string _scriptPathController = _scriptPath + "Controller/";
+        private static readonly string _scriptPath = VirtualPathUtility.ToAbsolute("~/Scripts/");
+        private static readonly string _scriptPathController = _scriptPath + "Controller/";
         #endregion
         
         #region ViewControllerscripts
