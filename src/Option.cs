@@ -17,7 +17,7 @@ namespace myOptionWeb
         /// Each entry is a (step kind, delegates) tuple. It stays null until the first builder
         /// call, and Exec relies on that to spot an empty chain.
         /// </summary>
-        ArrayList _mcfuncdels;
+        ArrayList _steps;
 
         protected Option(OptionType tag)
         {
@@ -30,13 +30,13 @@ namespace myOptionWeb
             if (ex != null) _exception = ex;
         }
 
-        private ArrayList GetFunc
+        private ArrayList Steps
         {
             get
             {
-                if (_mcfuncdels == null)
-                    _mcfuncdels = new ArrayList();
-                return _mcfuncdels;
+                if (_steps == null)
+                    _steps = new ArrayList();
+                return _steps;
             }
         }
 
@@ -61,7 +61,7 @@ namespace myOptionWeb
         public bool MatchSome(out T value)
         {
             if (this.Tag == OptionType.Some)
-                value = ((Some<T>)(object)this).Value;
+                value = ((Some<T>)this).Value;
             else
                 value = default(T);
 
@@ -80,7 +80,7 @@ namespace myOptionWeb
         /// </summary>
         public Option<T> Exec()
         {
-            if (_mcfuncdels == null)
+            if (_steps == null)
                 return new None<T>();
             if (MatchNone())
                 return this;
@@ -90,7 +90,7 @@ namespace myOptionWeb
             Option<T> current = this;
             try
             {
-                foreach (Tuple<string, List<MulticastDelegate>> step in _mcfuncdels)
+                foreach (Tuple<string, List<MulticastDelegate>> step in _steps)
                 {
                     // The first step that yields None ends the chain. Later steps never see a None
                     // input.
@@ -180,7 +180,7 @@ namespace myOptionWeb
         {
             var funcs = new List<MulticastDelegate>();
             funcs.Add(onContinue);
-            GetFunc.Add(Tuple.Create("AndThen", funcs));
+            Steps.Add(Tuple.Create("AndThen", funcs));
             return this;
         }
 
@@ -189,7 +189,7 @@ namespace myOptionWeb
             var funcs = new List<MulticastDelegate>();
             funcs.Add(Check);
             funcs.Add(onTrue);
-            GetFunc.Add(Tuple.Create("decideCheck", funcs));
+            Steps.Add(Tuple.Create("decideCheck", funcs));
             return this;
         }
 
@@ -205,7 +205,7 @@ namespace myOptionWeb
                 funcs.Add(caseTuple.Item1);
                 funcs.Add(caseTuple.Item2);
             }
-            GetFunc.Add(Tuple.Create("decideCaseCheck", funcs));
+            Steps.Add(Tuple.Create("decideCaseCheck", funcs));
             return this;
         }
 
@@ -214,7 +214,7 @@ namespace myOptionWeb
             var funcs = new List<MulticastDelegate>();
             funcs.Add(tryFirst);
             funcs.Add(tryNext);
-            GetFunc.Add(Tuple.Create("decideIfElse", funcs));
+            Steps.Add(Tuple.Create("decideIfElse", funcs));
             return this;
         }
 
