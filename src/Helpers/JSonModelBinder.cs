@@ -25,7 +25,7 @@ namespace myOptionWeb.Helpers
                 }
             }
             // call "base", which is the DefaultModelBinder implementation to ensure proper behavior
-            return base.OnPropertyValidating(controllerContext, bindingContext, (PropertyDescriptor)propertyDescriptor, value);
+            return base.OnPropertyValidating(controllerContext, bindingContext, propertyDescriptor, value);
         }
 
          /// <summary>
@@ -50,26 +50,26 @@ namespace myOptionWeb.Helpers
             int startIndex = 0;
             while (true)
             {
-                int num = s.IndexOfAny(startingChars, startIndex);
-                if (num < 0)
+                int index = s.IndexOfAny(startingChars, startIndex);
+                if (index < 0)
                     return false;
                 // A '<' or '&' in the last position has no following character and cannot start a
                 // match.
-                if (num == s.Length - 1)
+                if (index == s.Length - 1)
                     return false;
 
-                matchIndex = num;
-                char c = s[num];
+                matchIndex = index;
+                char c = s[index];
                 if (c != '&')
                 {
-                    if (c == '<' && (IsAtoZ(s[num + 1]) || s[num + 1] == '!' || (s[num + 1] == '/' || s[num + 1] == '?')))
+                    if (c == '<' && (IsAtoZ(s[index + 1]) || s[index + 1] == '!' || (s[index + 1] == '/' || s[index + 1] == '?')))
                         return true;
                 }
-                else if (s[num + 1] == '#')
+                else if (s[index + 1] == '#')
                     return true;
                 // The scan resumes just after this candidate, so "<<a" is still caught at its
                 // second '<'.
-                startIndex = num + 1;
+                startIndex = index + 1;
             }
         }
 
