@@ -16,7 +16,6 @@ namespace MyOptionWeb.Controllers
             return base.View(clientData);
         }
 
-        //second
         Option<Tuple<string, ClientModel>> isValid(Option<Tuple<string, ClientModel>> input)
         {
             // An Error already set is kept as is. Model-state errors are only added when none
@@ -56,13 +55,12 @@ namespace MyOptionWeb.Controllers
             return View("ClientDetail", client);
         }
 
-        //First
         public System.Web.Mvc.ActionResult UpdateClient(ClientModel client)
         {
 
             // Steps run in the order written, so validation comes before Save and the checks come
             // after. Exec runs them, and any None stops the rest.
-            var ecd = new OptionController<ClientModel>();
+            var optionController = new OptionController<ClientModel>();
             Option<Tuple<string, ClientModel>> opt = Option.Some<Tuple<string, ClientModel>>(Tuple.Create("ClientDetail", client))
             .AndThen(isValid)
             .AndThen(ClientBusiness.Save)
@@ -72,7 +70,7 @@ namespace MyOptionWeb.Controllers
             .AndThenCaseCheck(ClientBusiness.SomeCaseListOnProfession())
             .Exec();
 
-            return ecd.Process(opt, "ErrorDisplay");
+            return optionController.Process(opt, "ErrorDisplay");
         }
     }
 }
