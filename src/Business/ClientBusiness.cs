@@ -219,18 +219,18 @@ namespace myOptionWeb.Business
         {
             var tmpCaseList = CreateCaseList();
 
-            AddToCaseList(clntmdl =>
+            AddToCaseList(input =>
             {
-                var tmpData = GetClientModel(clntmdl);
+                var tmpData = GetClientModel(input);
                 // Comparison is case sensitive, so "it" or "IT " falls into the not-IT case.
                 if (tmpData.Profession == "IT") return true;
                 else return false;
             }
 , CheckOnProfessionIT, tmpCaseList);
 
-            AddToCaseList(clntmdl =>
+            AddToCaseList(input =>
             {
-                var tmpData = GetClientModel(clntmdl);
+                var tmpData = GetClientModel(input);
                 if (tmpData.Profession != "IT") return true;
                 else return false;
             }
@@ -309,8 +309,6 @@ namespace myOptionWeb.Business
                 return input;
             else
             {
-                var aList = GetClientData();
-
                 // The input's DeliveryAddress must be set, and when its locality matches no sample
                 // client, Count() is 0 and ElementAt(-1) throws.
                 var TmpClientList = GetClientData().Where(p => p.DeliveryAddress.Locality == ClientData.DeliveryAddress.Locality);
